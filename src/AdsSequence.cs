@@ -263,6 +263,15 @@ public class AdsSequence : MonoBehaviour
 
     public bool IsRewardedVideoAvailable(int index)
     {
+        foreach (Reward reward in scenesArray[index].rewardedScene.RewardedVideoDetails)
+        {
+            if ((reward == Reward.unityrewarded && adAvailable.UnityRewardLoaded)
+                || (reward == Reward.admobrewarded && adAvailable.AdmobRewardLoaded)
+                || (reward == Reward.fbreward && adAvailable.FbRewardLoaded))
+            {
+                return true;
+            }
+        }
         return false;
     }
     /// <summary>
