@@ -20,12 +20,13 @@ public class FacebookReward : AdsSequence
 
     /// <summary>
     /// Each call builds a new ad object, hooks the handlers to it and starts loading. isLoaded is
-    /// set only in the load handler and is never cleared here.
+    /// cleared for the new object and set again in the load handler.
     /// </summary>
     public void initialize(string id)
     {
         Unit_id = id;
         rewardedVideoAd = new RewardedVideoAd(Unit_id);
+        isLoaded = false;
 
         // Registered on the singleton's game object, which persists across scene loads.
         rewardedVideoAd.Register(AdsSequence.instance.gameObject);

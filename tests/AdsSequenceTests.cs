@@ -120,6 +120,19 @@ public class AdsSequenceTests
     }
 
     [Fact]
+    public void Rewarded_FallsBackWhileTheAudienceNetworkReplacementIsNotLoaded()
+    {
+        AdsSequence ads = Start(AllInterstitials, new[] { AdsSequence.Reward.fbreward, AdsSequence.Reward.unityrewarded });
+        // The replacement requested after the first video finds no ad.
+        object fbRewarded = typeof(AdsSequence).GetField("fbRewarded", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ads);
+        typeof(FacebookReward).GetField("Unit_id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(fbRewarded, "");
+        ads.ShowRewardedAds(0);
+        ads.ShowRewardedAds(0);
+
+        Assert.Equal(new[] { "Audience Network: rewarded video shown", "Unity Ads: rewarded video shown" }, Shown());
+    }
+
+    [Fact]
     public void Rewarded_WithNothingHookedDoesNotThrow()
     {
         Start(AllInterstitials, AllRewarded).ShowRewardedAds(0);
