@@ -223,23 +223,23 @@ public class AdsSequence : MonoBehaviour
         for (int j = 0; j < scenesArray[i].rewardedScene.RewardedVideoDetails.Length; j++)
         {
             runRewarded = false;
-            switch ((int)scenesArray[i].rewardedScene.RewardedVideoDetails[j])
+            switch (scenesArray[i].rewardedScene.RewardedVideoDetails[j])
             {
-                case (int)Reward.unityrewarded:
+                case Reward.unityrewarded:
                     runRewarded = unity.ShowRewardedAd();
                     if (runRewarded)
                     {
                         return;
                     }
                     break;
-                case (int)Reward.admobrewarded:
+                case Reward.admobrewarded:
                     runRewarded = admobrewarded.ShowAdmob();
                     if (runRewarded)
                     {
                         return;
                     }
                     break;
-                case (int)Reward.fbreward:
+                case Reward.fbreward:
                     runRewarded = fbRewarded.ShowReward();
                     if (runRewarded)
                     {
