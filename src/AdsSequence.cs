@@ -120,7 +120,7 @@ public class AdsSequence : MonoBehaviour
     private static bool initialize = false;
 
     private bool SneAssign = false;
-    int k;
+    AdName adName;
 
     /// <summary>
     /// On the first call for a screen, this tries entries from index 0 onward. On later calls, the
@@ -144,22 +144,22 @@ public class AdsSequence : MonoBehaviour
                     Sub_scene[S_no] = 0;
                 }
                 i = Sub_scene[S_no];
-                k = (int)scenesArray[S_no].interstialScene.interstitialAndVideoDetails[i];
+                adName = scenesArray[S_no].interstialScene.interstitialAndVideoDetails[i];
                 SneAssign = false;
                 print(SneAssign);
             }
             else
             {
-                k = (int)scenesArray[S_no].interstialScene.interstitialAndVideoDetails[i];
+                adName = scenesArray[S_no].interstialScene.interstitialAndVideoDetails[i];
                 Adnumb = 0;
             }
             // Records where this screen stopped, so the next call resumes after it.
             sceneNumb[S_no] = S_no;
             Sub_scene[S_no] = i;
             
-            switch (k)
+            switch (adName)
             {
-                case (int)AdName.facebook:
+                case AdName.facebook:
                     print("1");
                     run = fb.ShowInterstitial();
                     // Stops at the first network that reports it showed or started an ad.
@@ -169,7 +169,7 @@ public class AdsSequence : MonoBehaviour
                         return;
                     }
                     break;
-                case (int)AdName.unity:
+                case AdName.unity:
                     print("2");
                     run = unity.Show();
                     if (run)
@@ -177,7 +177,7 @@ public class AdsSequence : MonoBehaviour
                         return;
                     }
                     break;
-                case (int)AdName.admob:
+                case AdName.admob:
                     print("3");
                     run = admob.ShowAdmob();
                     if (run)
@@ -185,7 +185,7 @@ public class AdsSequence : MonoBehaviour
                         return;
                     }
                     break;
-                case (int)AdName.applovin:
+                case AdName.applovin:
                     print("4");
                     run = applovin.ShowInterstitial();
                     if (run)
@@ -193,7 +193,7 @@ public class AdsSequence : MonoBehaviour
                         return;
                     }
                     break;
-                case (int)AdName.startapp:
+                case AdName.startapp:
                     print("5");
                     run = startapp.AddShowFullscreenButton();
                     if (run)
