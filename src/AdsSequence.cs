@@ -195,7 +195,7 @@ public class AdsSequence : MonoBehaviour
                     break;
                 case AdName.startapp:
                     print("5");
-                    run = startapp.AddShowFullscreenButton();
+                    run = startapp.ShowInterstitial();
                     if (run)
                     {
                         return;

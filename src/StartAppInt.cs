@@ -52,7 +52,7 @@ public class StartAppint : AdsSequence
     /// Returns true once a load is requested, not when an ad is shown. A failed load is only
     /// logged, so the caller does not fall back.
     /// </summary>
-    public bool AddShowFullscreenButton()
+    public bool ShowInterstitial()
     {
         InterstitialAd ad = LoadInterstitial();
       
