@@ -47,8 +47,6 @@ public class AdsSequence : MonoBehaviour
     /// </summary>
     private int[] Sub_scene;//from 0 to SceneCount -1
 
-    private int Adnumb;
-
     //to manage different admobs being called
     AdmobInit admob;
     AdmobrewardedInit admobrewarded;
@@ -151,7 +149,6 @@ public class AdsSequence : MonoBehaviour
             else
             {
                 adName = scenesArray[S_no].interstialScene.interstitialAndVideoDetails[i];
-                Adnumb = 0;
             }
             // Records where this screen stopped, so the next call resumes after it.
             sceneNumb[S_no] = S_no;
